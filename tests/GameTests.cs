@@ -24,8 +24,6 @@ public class GameTests
         return output.ToString();
     }
 
-    static int Count(string log, string line) => log.Split(line).Length - 1;
-
     static OnEnableListLevel NewListLevel() => new GameObject("ListLevel").AddComponent<OnEnableListLevel>();
 
     [Fact]
@@ -106,7 +104,7 @@ public class GameTests
             admob.ShowInterstitial();
             admob.ShowInterstitial();
         });
-        Assert.Equal(1, Count(log, "[ads] interstitial shown"));
+        Assert.Equal(2, log.Split("[ads] interstitial shown").Length);
     }
 
     [Fact]
