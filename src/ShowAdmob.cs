@@ -43,7 +43,8 @@ public class ShowAdmob : MonoBehaviour
     {
         // Only the first instance survives; any later copy, such as one in a reloaded scene,
         // destroys its own GameObject.
-        if (mInstance)
+        // Instance, if read before this Awake, may already point here.
+        if (mInstance && mInstance != this)
         {
             Destroy(this.gameObject);
         }
@@ -133,6 +134,10 @@ public class ShowAdmob : MonoBehaviour
         AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build(); ;
         // Initialize an InterstitialAd.
 
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(GlobalVariable.interadmob);
 
         // Load the interstitial with the request.

@@ -78,6 +78,8 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("[ads] interstitial shown");
             loaded = false;
         }
+
+        public void Destroy() { loaded = false; }
     }
 
     public class RewardBasedVideoAd

@@ -64,6 +64,15 @@ namespace UnityEngine
             return c;
         }
 
+        // The stand-in's own way to load a scene as the engine does: every script is in place before
+        // the first Awake runs, and every Awake runs before the first Start.
+        public static void LoadScene(params Component[] scene)
+        {
+            live.AddRange(scene);
+            foreach (var c in scene) Call(c, "Awake");
+            foreach (var c in scene) if (c) Call(c, "Start");
+        }
+
         static void Call(Component c, string method)
         {
             c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, null);

@@ -13,7 +13,14 @@ public class GameTests
 
     static GameTests()
     {
-        startLog = Capture(() => admob = new GameObject("ShowAdmob").AddComponent<ShowAdmob>());
+        admob = new ShowAdmob { gameObject = new GameObject("ShowAdmob") };
+        startLog = Capture(() => GameObject.LoadScene(new WakesFirst { gameObject = new GameObject("WakesFirst") }, admob));
+    }
+
+    // A script of the first scene whose Awake reads Instance before the ad manager's Awake has run.
+    class WakesFirst : MonoBehaviour
+    {
+        void Awake() => ShowAdmob.Instance.hideBanner();
     }
 
     static string Capture(Action act)
@@ -68,6 +75,7 @@ public class GameTests
     [Fact]
     public void OnlyTheFirstAdManagerLivesAndItsBannerWaitsForTheRegionFlag()
     {
+        Assert.True(admob.gameObject);
         var copy = new GameObject("ShowAdmob").AddComponent<ShowAdmob>();
         Assert.False(copy.gameObject);
         Assert.Same(admob, ShowAdmob.Instance);
