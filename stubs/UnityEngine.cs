@@ -58,9 +58,7 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             var c = new T { gameObject = this };
-            live.Add(c);
-            Call(c, "Awake");
-            if (c) Call(c, "Start");
+            LoadScene(c);
             return c;
         }
 
