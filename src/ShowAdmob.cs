@@ -115,7 +115,7 @@ public class ShowAdmob : MonoBehaviour
         bannerView = new BannerView(GlobalVariable.banneradmob, AdSize.SmartBanner, AdPosition.Top);
         bannerView.OnAdLoaded += this.HandleAdLoaded;
         // Create an empty ad request.
-        AdRequest request = new AdRequest.Builder().Build(); ;
+        AdRequest request = new AdRequest.Builder().Build();
         // Load the banner with the request.
         bannerView.LoadAd(request);
     }
@@ -131,7 +131,7 @@ public class ShowAdmob : MonoBehaviour
         extras.SetAllPlacements(new[] { AD_UNIT_ID1 });
 
 
-        AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build(); ;
+        AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build();
         // Initialize an InterstitialAd.
 
         if (interstitial != null)
@@ -175,7 +175,7 @@ public class ShowAdmob : MonoBehaviour
         extras.SetAllPlacements(new[] { AD_UNIT_ID1 });
 
 
-        AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build(); ;
+        AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build();
         // Load the rewarded video with the request.
 
 
