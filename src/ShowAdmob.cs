@@ -16,11 +16,6 @@ public class ShowAdmob : MonoBehaviour
     private bool rewardBasedEventHandlersSet = false;
     private UnityEvent onSuccessEvent;
 
-    public  ShowAdmob() : base()
-    {
-
-    }
-
     public void settimeshowad(float time)
     {
         timecallshowinter = time;
