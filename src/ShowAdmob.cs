@@ -121,9 +121,7 @@ public class ShowAdmob : MonoBehaviour
 
         var extras = new VungleInterstitialMediationExtras();
 
-        var AD_UNIT_ID1 = "VUNGLE_INTERSTITIAL_PLACEMENT_ID";
-
-        extras.SetAllPlacements(new[] { AD_UNIT_ID1 });
+        extras.SetAllPlacements(new[] { "VUNGLE_INTERSTITIAL_PLACEMENT_ID" });
 
 
         AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build();
@@ -166,8 +164,7 @@ public class ShowAdmob : MonoBehaviour
 
 
         var extras = new VungleRewardedVideoMediationExtras();
-        var AD_UNIT_ID1 = "VUNGLE_REWARDED_PLACEMENT_ID";
-        extras.SetAllPlacements(new[] { AD_UNIT_ID1 });
+        extras.SetAllPlacements(new[] { "VUNGLE_REWARDED_PLACEMENT_ID" });
 
 
         AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build();
@@ -227,10 +224,7 @@ public class ShowAdmob : MonoBehaviour
         // after a reward, and closing a video without a reward triggers no reload in this class.
         onSuccessEvent.Invoke();
         var extras = new VungleRewardedVideoMediationExtras();
-        var AD_UNIT_ID1 = "VUNGLE_REWARDED_PLACEMENT_ID";
-
-
-        extras.SetAllPlacements(new[] { AD_UNIT_ID1 });
+        extras.SetAllPlacements(new[] { "VUNGLE_REWARDED_PLACEMENT_ID" });
 
         AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build();
         // Load the rewarded video with the request.
@@ -251,8 +245,7 @@ public class ShowAdmob : MonoBehaviour
         else
         {
             var extras = new VungleRewardedVideoMediationExtras();
-            var AD_UNIT_ID1 = "VUNGLE_REWARDED_PLACEMENT_ID";
-            extras.SetAllPlacements(new[] { AD_UNIT_ID1 });
+            extras.SetAllPlacements(new[] { "VUNGLE_REWARDED_PLACEMENT_ID" });
 
             AdRequest request = new AdRequest.Builder().AddMediationExtras(extras).Build();
             // Load the rewarded video with the request.
